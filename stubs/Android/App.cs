@@ -55,7 +55,7 @@ namespace Android.App
 
     public class Application : Context
     {
-        public string PackageName => Res.Xml("Properties/AndroidManifest.xml").Attribute("package").Value;
+        public string PackageName { get; } = Res.Xml("Properties/AndroidManifest.xml").Attribute("package").Value;
     }
 
     public class Activity : Context
