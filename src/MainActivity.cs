@@ -66,7 +66,7 @@ namespace dallevo
             apps = FindViewById<ImageButton>(Resource.Id.apps);
 
             // The timer fires every 300 ms to keep the media controls on screen. It is stopped in
-            // audio mode and when the user leaves, and nothing shown restarts it.
+            // audio mode and when the user leaves, and leaving audio mode restarts it.
             t = new Timer();
             t.Interval = 300;
             t.Elapsed += new ElapsedEventHandler(t_Elpased); 
@@ -285,13 +285,14 @@ namespace dallevo
                 chk = 0;
                 bbkg.Text = "الاستماع في الخلفيه";
                 video.Visibility = ViewStates.Visible;
+                t.Start();
             }
 
         }
 
         /// <summary>
         /// Leaves audio mode before a new song starts, so two sources never play at once. It does
-        /// nothing in video mode.
+        /// not pause in video mode. Either way it then releases the old player.
         /// </summary>
         void Pusher()
         {
@@ -302,7 +303,9 @@ namespace dallevo
                 chk = 0;
                 bbkg.Text = "الاستماع في الخلفيه";
                 video.Visibility = ViewStates.Visible;
+                t.Start();
             }
+            filePath.Release();
         }
 
         /// <summary>

@@ -24,7 +24,7 @@ namespace dallevo.Tests
             return output.ToString().Split('\n', StringSplitOptions.RemoveEmptyEntries);
         }
 
-        static string[] Play(params string[] songs) => songs.Select(song => song.StartsWith("n") ? "videoView1: playing " + song : song).ToArray();
+        static string[] Play(params string[] songs) => songs.SelectMany(song => song.StartsWith("n") ? new[] { "audio: released", "videoView1: playing " + song } : new[] { song }).ToArray();
 
         [Fact]
         public void OpeningShowsTheScreenAndTheTimerShowsTheControls()
@@ -50,7 +50,7 @@ namespace dallevo.Tests
         {
             string[] audio(string song) => new[] { "videoView1: paused", "audio: playing " + song, "toast: يمكنك الخروج الان والاستماع", "bkg: text اضغط هنا للايقاف", "videoView1: Invisible", "audio: paused " + song, "bkg: text الاستماع في الخلفيه", "videoView1: Visible" };
             var expected = Play("n2").Concat(audio("n2")).Concat(Play("n3", Ad)).Concat(audio("n3")).Concat(Play("n4", Banner));
-            Assert.Equal(expected, Run("button3\nbkg\nbkg\nbutton4\nbkg\nbutton5\n").Skip(Opening.Length));
+            Assert.Equal(expected, Run("button3\nbkg\nbkg\nbutton4\nbkg\nbutton5\nhome\n").Skip(Opening.Length));
         }
 
         [Fact]

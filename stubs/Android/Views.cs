@@ -112,6 +112,8 @@ namespace Android.Media
         public void Start() => Console.WriteLine($"audio: playing {song}");
 
         public void Pause() => Console.WriteLine($"audio: paused {song}");
+
+        public void Release() => Console.WriteLine("audio: released");
     }
 }
 
