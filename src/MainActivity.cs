@@ -69,7 +69,7 @@ namespace dallevo
             // audio mode and when the user leaves, and leaving audio mode restarts it.
             t = new Timer();
             t.Interval = 300;
-            t.Elapsed += new ElapsedEventHandler(t_Elpased); 
+            t.Elapsed += new ElapsedEventHandler(t_Elapsed); 
             t.Start();
 
             chk = 0;
@@ -229,9 +229,9 @@ namespace dallevo
         /// Builds a new interstitial on every call. It is shown only after it loads, and IsLoaded
         /// is checked again because showing an unloaded ad has no effect.
         /// </summary>
-        void ShowInterstitiall()
+        void ShowInterstitial()
         {
-            var FinalInterstitialAd = AdMob.AdWrapper.ConstructFullPageAdd(this, GetString(Resource.String.interstitial_id));
+            var FinalInterstitialAd = AdMob.AdWrapper.ConstructFullPageAd(this, GetString(Resource.String.interstitial_id));
             var listener = new AdMob.adlistener();
             listener.AdLoaded += () =>
             {
@@ -251,7 +251,7 @@ namespace dallevo
             t.Stop();
         }
 
-        protected void t_Elpased(object sender, ElapsedEventArgs e)
+        protected void t_Elapsed(object sender, ElapsedEventArgs e)
         {
             // Elapsed runs on a thread-pool thread, and views may only be touched on the UI
             // thread.
@@ -316,7 +316,7 @@ namespace dallevo
         {
             if (i % 2 == 0)
             {
-                ShowInterstitiall();
+                ShowInterstitial();
             }
 
         }

@@ -7,7 +7,7 @@ namespace AdMob
 {
     public static class AdWrapper
     {
-        public static InterstitialAd ConstructFullPageAdd(Context context, string unitId)
+        public static InterstitialAd ConstructFullPageAd(Context context, string unitId)
         {
             return new InterstitialAd(context) { AdUnitId = unitId };
         }
