@@ -69,7 +69,7 @@ namespace dallevo
             // audio mode and when the user leaves, and leaving audio mode restarts it.
             t = new Timer();
             t.Interval = 300;
-            t.Elapsed += new ElapsedEventHandler(t_Elapsed); 
+            t.Elapsed += t_Elapsed;
             t.Start();
 
             chk = 0;
@@ -194,9 +194,7 @@ namespace dallevo
 
             apps.Click += delegate {
                 var uri2 = Android.Net.Uri.Parse("https://play.google.com/store/apps/developer?id=Sample-Studio");
-                var Intt = new Intent(Intent.ActionView, uri2);
-
-                this.StartActivity(Intt);
+                this.StartActivity(new Intent(Intent.ActionView, uri2));
             };
 
             shre.Click += delegate {
