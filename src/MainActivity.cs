@@ -40,9 +40,9 @@ namespace dallevo
         /// Audio-only player for the current song. Each song button replaces it with a new one, so
         /// it always matches the last chosen song.
         /// </summary>
-        MediaPlayer filePath;
+        MediaPlayer player;
         /// <summary>
-        /// Playback mode flag: 0 means the video is shown, 1 means audio plays from filePath with
+        /// Playback mode flag: 0 means the video is shown, 1 means audio plays from player with
         /// the video hidden.
         /// </summary>
         int chk;
@@ -88,17 +88,17 @@ namespace dallevo
             control = new MediaController(this, true);
             video.SetMediaController(control);
 
-            filePath = MediaPlayer.Create(this, Resource.Raw.n1);
+            player = MediaPlayer.Create(this, Resource.Raw.n1);
             video.SetBackgroundResource(Resource.Drawable.a1);
             video.Visibility = ViewStates.Visible;
 
             b1.Click += delegate{
 
-                // Must run before filePath is reassigned. Only the current player can be paused,
+                // Must run before player is reassigned. Only the current player can be paused,
                 // and once it is replaced the old one can no longer be reached here.
-                Pusher();
+                StopAudio();
 
-                filePath = MediaPlayer.Create(this, Resource.Raw.n1);
+                player = MediaPlayer.Create(this, Resource.Raw.n1);
                 uri = Android.Net.Uri.Parse("android.resource://" + Application.PackageName + "/" + Resource.Raw.n1);
                 video.SetVideoURI(uri);
                 video.Start();
@@ -108,9 +108,9 @@ namespace dallevo
 
             b2.Click += delegate {
 
-                Pusher();
+                StopAudio();
 
-                filePath = MediaPlayer.Create(this, Resource.Raw.n1);
+                player = MediaPlayer.Create(this, Resource.Raw.n1);
                 uri = Android.Net.Uri.Parse("android.resource://" + Application.PackageName + "/" + Resource.Raw.n1);
                 video.SetVideoURI(uri);
                 video.Start();
@@ -121,9 +121,9 @@ namespace dallevo
 
             b3.Click += delegate {
 
-                Pusher();
+                StopAudio();
 
-                filePath = MediaPlayer.Create(this, Resource.Raw.n2);
+                player = MediaPlayer.Create(this, Resource.Raw.n2);
                 uri = Android.Net.Uri.Parse("android.resource://" + Application.PackageName + "/" + Resource.Raw.n2);
                 video.SetVideoURI(uri);
                 video.Start();
@@ -133,9 +133,9 @@ namespace dallevo
 
             b4.Click += delegate {
 
-                Pusher();
+                StopAudio();
 
-                filePath = MediaPlayer.Create(this, Resource.Raw.n3);
+                player = MediaPlayer.Create(this, Resource.Raw.n3);
                 uri = Android.Net.Uri.Parse("android.resource://" + Application.PackageName + "/" + Resource.Raw.n3);
                 video.SetVideoURI(uri);
                 video.Start();
@@ -145,9 +145,9 @@ namespace dallevo
 
             b5.Click += delegate {
 
-                Pusher();
+                StopAudio();
 
-                filePath = MediaPlayer.Create(this, Resource.Raw.n4);
+                player = MediaPlayer.Create(this, Resource.Raw.n4);
 
                 uri = Android.Net.Uri.Parse("android.resource://" + Application.PackageName + "/" + Resource.Raw.n4);
                 video.SetVideoURI(uri);
@@ -162,9 +162,9 @@ namespace dallevo
 
             b6.Click += delegate {
 
-                Pusher();
+                StopAudio();
 
-                filePath = MediaPlayer.Create(this, Resource.Raw.n5);
+                player = MediaPlayer.Create(this, Resource.Raw.n5);
                 uri = Android.Net.Uri.Parse("android.resource://" + Application.PackageName + "/" + Resource.Raw.n5);
                 video.SetVideoURI(uri);
                 video.Start();
@@ -174,9 +174,9 @@ namespace dallevo
 
             b7.Click += delegate {
 
-                Pusher();
+                StopAudio();
 
-                filePath = MediaPlayer.Create(this, Resource.Raw.n6);
+                player = MediaPlayer.Create(this, Resource.Raw.n6);
                 uri = Android.Net.Uri.Parse("android.resource://" + Application.PackageName + "/" + Resource.Raw.n6);
                 video.SetVideoURI(uri);
                 video.Start();
@@ -189,7 +189,7 @@ namespace dallevo
             };
 
             bbkg.Click += delegate {
-                filePasuer();
+                ToggleAudioMode();
             };
 
             apps.Click += delegate {
@@ -258,18 +258,18 @@ namespace dallevo
 
 
         /// <summary>
-        /// Toggles between video and audio-only modes. Entering audio mode starts filePath from its
+        /// Toggles between video and audio-only modes. Entering audio mode starts player from its
         /// current position and hides the video, which lets the user leave the app and keep
         /// listening.
         /// </summary>
-        void filePasuer()
+        void ToggleAudioMode()
         {
 
 
             if (chk == 0)
             {
                 video.Pause();
-                filePath.Start();
+                player.Start();
                 chk = 1;
                 Toast.MakeText(this, "يمكنك الخروج الان والاستماع", ToastLength.Short).Show();
                 bbkg.Text = "اضغط هنا للايقاف";
@@ -279,7 +279,7 @@ namespace dallevo
             }
             else
             {
-                filePath.Pause();
+                player.Pause();
                 chk = 0;
                 bbkg.Text = "الاستماع في الخلفيه";
                 video.Visibility = ViewStates.Visible;
@@ -292,18 +292,18 @@ namespace dallevo
         /// Leaves audio mode before a new song starts, so two sources never play at once. It does
         /// not pause in video mode. Either way it then releases the old player.
         /// </summary>
-        void Pusher()
+        void StopAudio()
         {
 
             if (chk == 1)
             {
-                filePath.Pause();
+                player.Pause();
                 chk = 0;
                 bbkg.Text = "الاستماع في الخلفيه";
                 video.Visibility = ViewStates.Visible;
                 t.Start();
             }
-            filePath.Release();
+            player.Release();
         }
 
         /// <summary>
