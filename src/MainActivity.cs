@@ -30,9 +30,9 @@ namespace dallevo
     [Activity(Label = "@string/app_name", Theme = "@style/AppTheme", MainLauncher = true, ScreenOrientation = ScreenOrientation.Landscape)]
     public class MainActivity : Android.Support.V7.App.AppCompatActivity
     {
-        protected AdView advv;
+        protected AdView adView;
         Button b1, b2, b3, b4, b5, b6, b7, bbkg;
-        ImageButton apps, shre;
+        ImageButton apps, share;
         MediaController control;
         VideoView video;
         Timer t = null;
@@ -45,7 +45,7 @@ namespace dallevo
         /// Playback mode flag: 0 means the video is shown, 1 means audio plays from player with
         /// the video hidden.
         /// </summary>
-        int chk;
+        int mode;
 
 
         protected override void OnCreate(Bundle savedInstanceState)
@@ -53,7 +53,7 @@ namespace dallevo
             base.OnCreate(savedInstanceState);
             SetContentView(Resource.Layout.activity_main);
 
-            advv =  FindViewById<AdView>(Resource.Id.adView);
+            adView =  FindViewById<AdView>(Resource.Id.adView);
             b1 = FindViewById<Button>(Resource.Id.button1);
             b2 = FindViewById<Button>(Resource.Id.button2);
             b3 = FindViewById<Button>(Resource.Id.button3);
@@ -62,7 +62,7 @@ namespace dallevo
             b6 = FindViewById<Button>(Resource.Id.button6);
             b7 = FindViewById<Button>(Resource.Id.button7);
             bbkg = FindViewById<Button>(Resource.Id.bkg);
-            shre = FindViewById<ImageButton>(Resource.Id.sher);
+            share = FindViewById<ImageButton>(Resource.Id.sher);
             apps = FindViewById<ImageButton>(Resource.Id.apps);
 
             // The timer fires every 300 ms to keep the media controls on screen. It is stopped in
@@ -72,7 +72,7 @@ namespace dallevo
             t.Elapsed += t_Elapsed;
             t.Start();
 
-            chk = 0;
+            mode = 0;
 
             video = FindViewById<VideoView>(Resource.Id.videoView1);
             Android.Net.Uri uri = Android.Net.Uri.Parse("android.resource://" + Application.PackageName + "/" + Resource.Raw.n1);
@@ -83,7 +83,7 @@ namespace dallevo
 
             MobileAds.Initialize(this.ApplicationContext, "ca-app-pub-0000000000000000~0000000000");
             var adRequest = new AdRequest.Builder().Build();
-            advv.LoadAd(adRequest);
+            adView.LoadAd(adRequest);
 
             control = new MediaController(this, true);
             video.SetMediaController(control);
@@ -116,7 +116,7 @@ namespace dallevo
                 video.Start();
                 i++;
                 onClickInter(i);
-                advv.LoadAd(adRequest);
+                adView.LoadAd(adRequest);
             };
 
             b3.Click += delegate {
@@ -156,7 +156,7 @@ namespace dallevo
                 // This handler counts the click but does not call onClickInter. That shifts which
                 // later click lands on an even count and shows the ad.
                 i++;
-                advv.LoadAd(adRequest);
+                adView.LoadAd(adRequest);
 
             };
 
@@ -197,23 +197,23 @@ namespace dallevo
                 this.StartActivity(new Intent(Intent.ActionView, uri2));
             };
 
-            shre.Click += delegate {
+            share.Click += delegate {
 
-                Sharemedia();
+                ShareApp();
             };
 
 
         }
 
-        void Sharemedia()
+        void ShareApp()
         {
-            Intent tt = new Intent(Intent.ActionSend);
-            tt.SetType("text/plain");
+            Intent intent = new Intent(Intent.ActionSend);
+            intent.SetType("text/plain");
 
-            string string5 = " اجمل الاغاني الوطنيه اليمنيه   - بدون نت والاستماع في الخلفيه - حمله الان https://play.google.com/store/apps/details?id=dallevo.dallevo ";
-            tt.PutExtra(Intent.ExtraText, string5);
+            string text = " اجمل الاغاني الوطنيه اليمنيه   - بدون نت والاستماع في الخلفيه - حمله الان https://play.google.com/store/apps/details?id=dallevo.dallevo ";
+            intent.PutExtra(Intent.ExtraText, text);
 
-            this.StartActivity(Intent.CreateChooser(tt, "Shearing Option"));
+            this.StartActivity(Intent.CreateChooser(intent, "Shearing Option"));
         }
 
         /// <summary>
@@ -266,11 +266,11 @@ namespace dallevo
         {
 
 
-            if (chk == 0)
+            if (mode == 0)
             {
                 video.Pause();
                 player.Start();
-                chk = 1;
+                mode = 1;
                 Toast.MakeText(this, "يمكنك الخروج الان والاستماع", ToastLength.Short).Show();
                 bbkg.Text = "اضغط هنا للايقاف";
                 video.Visibility = ViewStates.Invisible;
@@ -280,7 +280,7 @@ namespace dallevo
             else
             {
                 player.Pause();
-                chk = 0;
+                mode = 0;
                 bbkg.Text = "الاستماع في الخلفيه";
                 video.Visibility = ViewStates.Visible;
                 t.Start();
@@ -295,10 +295,10 @@ namespace dallevo
         void StopAudio()
         {
 
-            if (chk == 1)
+            if (mode == 1)
             {
                 player.Pause();
-                chk = 0;
+                mode = 0;
                 bbkg.Text = "الاستماع في الخلفيه";
                 video.Visibility = ViewStates.Visible;
                 t.Start();
